@@ -16,7 +16,7 @@ public class ExampleJsInterop(IJSRuntime jsRuntime) : IAsyncDisposable
     /// across callers.
     /// </summary>
     private readonly Lazy<Task<IJSObjectReference>> moduleTask = new(() => jsRuntime.InvokeAsync<IJSObjectReference>(
-        "import", "./_content/BrateVio/exampleJsInterop.js").AsTask());
+        "import", "./_content/com.seltenex.UI/exampleJsInterop.js").AsTask());
 
     public async ValueTask<string> Prompt(string message)
     {
