@@ -18,9 +18,9 @@ public partial class NavLinkCustom: ComponentBase
     public Dictionary<string, object> AdditionalAttributes { get; set; } = default!;
 
     /// <summary>
-    /// Runs once, so later changes to Color or Icon are not restyled.
+    /// Runs after every parameter set, so each new Color or Icon is restyled.
     /// </summary>
-    protected override void OnInitialized()
+    protected override void OnParametersSet()
     {
         // Color arrives as a CSS colour and is rewritten into a full inline style, e.g. "red"
         // becomes "background-color: red; width: 50px; height: 50px".
