@@ -74,6 +74,22 @@ public class ProgressViewerTests : BunitContext, IAsyncLifetime
     }
 
     [Fact]
+    public async Task ChangedTaskIdStopsTheOldTasksMessages()
+    {
+        var cut = Render<ProgressViewer>(p => p.Add(x => x.TaskId, "a"));
+        WaitUntilSubscribed(cut, 2);
+        cut.Render(p => p.Add(x => x.TaskId, "b"));
+        WaitUntilSubscribed(cut, 4);
+
+        await Post("a", "old", StatusEnum.Running);
+        await Post("b", "new", StatusEnum.Running);
+
+        cut.WaitForAssertion(() => Assert.Equal("new", Shown(cut)));
+        cut.Find(".text-center .btn-link").Click();
+        Assert.Equal(["new"], cut.FindAll("li").Select(li => li.TextContent.Trim()));
+    }
+
+    [Fact]
     public void NullTaskIdThrows()
     {
         var error = Assert.Throws<Exception>(() => Render<ProgressViewer>());

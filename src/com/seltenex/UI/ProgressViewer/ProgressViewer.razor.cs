@@ -27,8 +27,12 @@ public partial class ProgressViewer : IDisposable
             throw new Exception("Task Id cannot be empty!");
         }
 
-        // A new connection is built on every parameter set, so each TaskId change opens another
-        // hub connection.
+        // The previous task's connection is disposed before a new one is built for this TaskId.
+        if (hubConnection != null)
+        {
+            await hubConnection.DisposeAsync();
+        }
+
         hubConnection = new HubConnectionBuilder()
             .WithUrl(AppConfig.SignalRHubUri)
             .WithAutomaticReconnect()
