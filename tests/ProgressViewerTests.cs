@@ -4,6 +4,7 @@ using Bunit;
 using com.seltenex.ProgressViewer.Common.Dtos;
 using com.seltenex.ProgressViewer.Common.Enums;
 using com.seltenex.UI.ProgressViewer;
+using example;
 using Microsoft.AspNetCore.Builder;
 using Microsoft.AspNetCore.Hosting;
 using Microsoft.Extensions.DependencyInjection;
@@ -17,8 +18,6 @@ namespace tests;
 /// </summary>
 public class ProgressViewerTests : BunitContext, IAsyncLifetime
 {
-    private record Config(string SignalRHubUri, string MethodName) : IProgressViewerConfig;
-
     private WebApplication server = null!;
     private HttpClient http = null!;
 
@@ -31,8 +30,10 @@ public class ProgressViewerTests : BunitContext, IAsyncLifetime
         server = builder.Build();
         server.MapProgressHub("/progresshub");
         await server.StartAsync();
-        http = new HttpClient { BaseAddress = new Uri(server.Urls.First()) };
-        Services.AddSingleton<IProgressViewerConfig>(new Config(server.Urls.First() + "/progresshub", nameof(ProgressHub.ProgressUpdate)));
+        var url = server.Urls.First();
+        http = new HttpClient { BaseAddress = new Uri(url) };
+        Services.AddSingleton<IProgressViewerConfig>(
+            new ProgressViewerConfig(url + "/progresshub", nameof(ProgressHub.ProgressUpdate)));
     }
 
     public new async Task DisposeAsync()
