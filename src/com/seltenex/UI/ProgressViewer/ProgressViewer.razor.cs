@@ -14,8 +14,8 @@ public partial class ProgressViewer : IDisposable
     [Inject]
     private IProgressViewerConfig AppConfig { get; set; } = default!;
 
-    private List<MessageDto> Message = [];
-    private MessageDto Dto = new(string.Empty, "Loading...",StatusEnum.Running);
+    private List<MessageDto> Messages = [];
+    private MessageDto LatestMessage = new(string.Empty, "Loading...",StatusEnum.Running);
     private HubConnection? hubConnection;
     private bool isShowList = false;
 
@@ -45,10 +45,10 @@ public partial class ProgressViewer : IDisposable
             // StateHasChanged must be marshalled through InvokeAsync.
             await InvokeAsync(() =>
             {
-                // Dto always shows the latest update while Message keeps the full history for the
-                // list view.
-                Dto = taskInfo;
-                Message.Add(taskInfo);
+                // LatestMessage always shows the latest update while Messages keeps the full history for
+                // the list view.
+                LatestMessage = taskInfo;
+                Messages.Add(taskInfo);
                 StateHasChanged();
             });
         });
